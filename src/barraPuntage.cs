@@ -52,7 +52,7 @@ public class barraPuntage : MonoBehaviour {
 		barraP.transform.localScale = new Vector3(barraScala.x+salud, 4.27f, 1.02f);
 		puntajeA=barraP.transform.localScale;//guarda estado actual de la barra
 		// cuenta is static, so it is shared by every instance and persists across scene reloads;
-		// iniciaBarra does not reset it.
+		// iniciaBarra resets it for the next game.
 		cuenta++;
 	}
 	public void restaPuntaje()
@@ -70,6 +70,7 @@ public class barraPuntage : MonoBehaviour {
 	public void iniciaBarra()
 	{//inicializa el estado de la barra y el panel
 		salud=0;
+		cuenta=0;
 		barraP.transform.localScale = new Vector3(0.0f, 4.27f, 1.02f);
 		puntajeA=barraP.transform.localScale;
 	}

@@ -71,11 +71,10 @@ public class botonesG2 : MonoBehaviour {
 				}
 			}
 
-			// Letters tagged "ordenAbc" are set to upper case in both branches.
 			for (int i = 0; i < temp.Length; i++) {
 				TextMesh cambia = temp [i].GetComponent<TextMesh> ();
 				if (!cambia.Equals (null)) {
-					cambia.text = cambia.text.ToUpper ();
+					cambia.text = cambia.text.ToLower ();
 				}
 			}
                 

@@ -15,6 +15,9 @@ public class cuboCompare : MonoBehaviour {
 			efect.Play();
 			AudioSource.PlayClipAtPoint(sonidos[0],posp);//sonido correcto
 			coll.GetComponent<Collider2D>().enabled=false;
+			// The placed die leaves "tempDados", so controlaFinJuego can see when only the menu and
+			// stop objects remain.
+			coll.tag="ordenAbc";
 			GetComponent<Collider2D>().enabled=false;
 			Vector3 pos=new Vector3(coll.transform.position.x,coll.transform.position.y,0);
 			// A copy is placed at the letter's position and tagged "ordenAbc", so the case toggle
@@ -30,7 +33,7 @@ public class cuboCompare : MonoBehaviour {
 			// This runs after Destroy is queued; the object is still present until the frame ends.
 			gameController.controlaFinJuego();//verifica el fin de juego
 			
-		}else if (!coll.name.StartsWith(name) && touchLetter.Press.Equals(true) && coll.tag.Equals("temp"))			
+		}else if (!coll.name.StartsWith(name) && touchLetter.Press.Equals(true) && coll.tag.Equals("tempDados"))			
 		{
 			AudioSource.PlayClipAtPoint(sonidos[1],new Vector3(0,0,0));//sonido incorrecto
 		}

@@ -38,9 +38,9 @@ public class explode : MonoBehaviour {
         foreach (Collider2D col in colliders)
 		{
 			if (col && col.GetComponent<Rigidbody2D>()) {
-				// The direction comes from the body's world position alone, not from the offset to
-				// this object, and the radius and power fields are not used for the force.
-				Vector3 dir = (col.transform.position);
+				// The push points away from this object; the radius and power fields are not used for the
+				// force.
+				Vector3 dir = (col.transform.position - explodePosition);
 				col.GetComponent<Rigidbody2D>().AddForce((dir.normalized *100)*100);
 
 			}

@@ -1,0 +1,91 @@
+using System;
+using System.Globalization;
+using System.Linq;
+using UnityEngine;
+
+/// <summary>
+/// The start. It does the engine's part: registers the scenes, loads "menu", then turns each typed
+/// line into touches, contacts or frames, until input ends.
+/// </summary>
+public static class Program {
+
+	const string ayuda = "commands: load SCENE | tap NAME | drag NAME TARGET | drop NAME TARGET | send NAME METHOD | wait SECONDS | look";
+
+	public static void Main () {
+		Escenas.Registra ();
+		Comando ("load menu");
+		string linea;
+		while ((linea = Console.ReadLine ()) != null)
+			Comando (linea);
+	}
+
+	/// <summary>Runs one typed command; each command ends its frame.</summary>
+	public static void Comando (string linea) {
+		string[] p = linea.Split (' ', StringSplitOptions.RemoveEmptyEntries);
+		GameObject objeto = null, destino = null;
+		float segundos;
+		switch (p.Length == 0 ? "" : p[0] + p.Length) {
+		case "load2":
+			Application.LoadLevel (p[1]);
+			break;
+		case "tap2":
+			if (Alcanza (p[1], out objeto)) {
+				objeto.SendMessage ("OnMouseDown");
+				objeto.SendMessage ("OnMouseUp");
+				objeto.SendMessage ("OnMouseUpAsButton");
+			}
+			break;
+		case "drag3":
+			if (Alcanza (p[1], out objeto) && Alcanza (p[2], out destino)) {
+				objeto.SendMessage ("OnMouseDown");
+				destino.SendMessage ("OnTriggerEnter2D", objeto.GetComponent<Collider2D> ());
+				objeto.SendMessage ("OnMouseUp");
+			}
+			break;
+		case "drop3":
+			if (Alcanza (p[1], out objeto) && Alcanza (p[2], out destino))
+				destino.SendMessage ("OnTriggerEnter2D", objeto.GetComponent<Collider2D> ());
+			break;
+		case "send3":
+			objeto = GameObject.Find (p[1]);
+			if (objeto)
+				objeto.SendMessage (p[2]);
+			else
+				Console.WriteLine ("missed: no active " + p[1]);
+			break;
+		case "wait2":
+			if (float.TryParse (p[1], NumberStyles.Float, CultureInfo.InvariantCulture, out segundos))
+				Host.Wait (segundos);
+			else
+				Console.WriteLine (ayuda);
+			return;
+		case "look1":
+			Mira ();
+			break;
+		default:
+			Console.WriteLine (ayuda);
+			return;
+		}
+		Host.Frame ();
+	}
+
+	/// <summary>A touch or contact reaches the newest active object of that name whose Collider2D is enabled.</summary>
+	static bool Alcanza (string nombre, out GameObject objeto) {
+		objeto = Host.Objects.Reverse ().FirstOrDefault (g => g.name == nombre && g.activeInHierarchy
+			&& g.GetComponent<Collider2D> () && g.GetComponent<Collider2D> ().enabled);
+		if (!objeto)
+			Console.WriteLine ("missed: no touchable " + nombre);
+		return objeto;
+	}
+
+	/// <summary>Each active object with a visible renderer: name, text, position. An empty text shows nothing.</summary>
+	static void Mira () {
+		foreach (GameObject g in Host.Objects.Where (g => g.activeInHierarchy && g.GetComponent<Renderer> () && g.GetComponent<Renderer> ().enabled)) {
+			TextMesh texto = g.GetComponent<TextMesh> ();
+			if (!texto)
+				Console.WriteLine (g.name + " " + g.transform.position);
+			else if (texto.text != "")
+				Console.WriteLine (g.name + " \"" + texto.text + "\" " + g.transform.position);
+		}
+	}
+}
