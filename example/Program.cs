@@ -11,8 +11,11 @@ public static class Program {
 
 	const string ayuda = "commands: load SCENE | tap NAME | drag NAME TARGET | drop NAME TARGET | send NAME METHOD | wait SECONDS | look";
 
-	public static void Main () {
+	static Program () {
 		Escenas.Registra ();
+	}
+
+	public static void Main () {
 		Comando ("load menu");
 		string linea;
 		while ((linea = Console.ReadLine ()) != null)
