@@ -85,11 +85,15 @@ static partial class Escenas {
 		return Clips (abecedario.Select (l => prefijo + "_" + l).ToArray ());
 	}
 
-	/// <summary>An effect outside the scene, to be instantiated.</summary>
+	/// <summary>A sprite outside the scene, to be instantiated.</summary>
+	static GameObject Prefab (string nombre, string tag = "Untagged") {
+		GameObject prefab = Objeto (nombre, 0, 0, tag);
+		prefab.AddComponent<SpriteRenderer> ();
+		Host.Prefab (prefab);
+		return prefab;
+	}
+
 	static ParticleSystem Efecto (string nombre, string tag = "Untagged") {
-		GameObject efecto = Objeto (nombre, 0, 0, tag);
-		efecto.AddComponent<SpriteRenderer> ();
-		Host.Prefab (efecto);
-		return efecto.AddComponent<ParticleSystem> ();
+		return Prefab (nombre, tag).AddComponent<ParticleSystem> ();
 	}
 }

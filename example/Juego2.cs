@@ -10,12 +10,13 @@ static partial class Escenas {
 		controllerG2 juego = control.AddComponent<controllerG2> ();
 		control.AddComponent<seguridadJ3> ();
 		juego.sonidoLetra = Letras ("nombre");
+		juego.sonidoFonLetra = Letras ("fonema");
 		Objeto ("barra", -3, 4).AddComponent<SpriteRenderer> ();
 		barraPuntage puntaje = Objeto ("puntaje", 0, 4).AddComponent<barraPuntage> ();
 		puntaje.estrellas = new List<float> ();
 		GameObject panel = Objeto ("panel", 0, -1);
 		panel.AddComponent<SpriteRenderer> ().enabled = false;
-		puntaje.panel_puntaje = new[] { panel, Efecto ("estrella", "clone").gameObject, Efecto ("estrellaGris", "clone").gameObject };
+		puntaje.panel_puntaje = new[] { panel, Prefab ("estrella", "clone"), Prefab ("estrellaGris", "clone") };
 		puntaje.efecto = Efecto ("efecto");
 		puntaje.sonidos = Clips ("bien", "muy_bien", "excelente", "mal");
 		juego.caja = new GameObject[7];
@@ -39,10 +40,11 @@ static partial class Escenas {
 		letra.AddComponent<Collider2D> ();
 		letra.AddComponent<DistanceJoint2D> ();
 		Texto (letra, "texto", "", "letras");
-		Objeto ("helice", 0, 0.5f, "Untagged", pajaro).AddComponent<Rigidbody2D> ().gameObject.AddComponent<helices> ().velocidad = 5;
+		GameObject helice = Objeto ("helice", 0, 0.5f, "Untagged", pajaro);
+		helice.AddComponent<Rigidbody2D> ();
+		helice.AddComponent<helices> ().velocidad = 5;
 		Host.Prefab (pajaro);
 		juego.pajaro = pajaro;
-		juego.sonidoFonLetra = Letras ("fonema");
 		juego.botonComenzar = Boton<botonesG2> ("comenzar", 0, 0);
 		juego.botonSig = Oculta (Boton<botonesG2> ("siguiente", 0, 0));
 		GameObject[] botonesJuego = { juego.botonComenzar, juego.botonSig, Oculta (Boton<botonesG2> ("abcMayu", -5, -4.5f, "botonabc")),
