@@ -29,10 +29,8 @@ static partial class Escenas {
 			Texto (caja, "letra", "", "ordenAbc");
 			juego.caja[i] = caja;
 		}
-		GameObject pajaro = Objeto ("pajaro", 12, 1.5f);
-		pajaro.AddComponent<SpriteRenderer> ();
+		GameObject pajaro = Sprite ("pajaro", 12, 1.5f);
 		pajaro.AddComponent<Rigidbody2D> ();
-		pajaro.AddComponent<Collider2D> ();
 		pajaro.AddComponent<AudioSource> ().clip = new AudioClip ("pajaro");
 		pajaro.AddComponent<TapGesture> ();
 		pajaro.AddComponent<tapPajaro> ();
