@@ -10,7 +10,7 @@ namespace UnityEngine
 	public static class Host
 	{
 		static readonly Dictionary<string, Action> scenes = new Dictionary<string, Action>();
-		static List<GameObject> scene = new List<GameObject>();
+		static readonly List<GameObject> scene = new List<GameObject>();
 		static readonly List<Timer> timers = new List<Timer>();
 		static readonly List<(Object obj, float time)> doomed = new List<(Object, float)>();
 		static int frames;
@@ -37,7 +37,6 @@ namespace UnityEngine
 		{
 			foreach (GameObject old in scene.ToArray())
 				Kill(old);
-			scene = new List<GameObject>();
 			timers.Clear();
 			doomed.Clear();
 			Action build;
