@@ -51,7 +51,7 @@ static partial class Escenas {
 		GameObject piso = Objeto ("piso", 0, -6);
 		piso.AddComponent<Collider2D> ().isTrigger = true;
 		piso.AddComponent<contac> ();
-		Objeto ("suelo", 0, -6.5f).AddComponent<Collider2D> ();
+		Sprite ("suelo", 0, -6.5f);
 		juego.voces = Clips ("instrucciones", "comenzar", "felicitaciones");
 		juego.cubo = cubo.transform;
 		juego.botonComenzar = comenzar;

@@ -32,21 +32,21 @@ public static class Program {
 			Application.LoadLevel (p[1]);
 			break;
 		case "tap2":
-			if (Alcanza (p[1], out objeto)) {
+			if (Alcanza (p[1], true, out objeto)) {
 				objeto.SendMessage ("OnMouseDown");
 				objeto.SendMessage ("OnMouseUp");
 				objeto.SendMessage ("OnMouseUpAsButton");
 			}
 			break;
 		case "drag3":
-			if (Alcanza (p[1], out objeto) && Alcanza (p[2], out destino)) {
+			if (Alcanza (p[1], true, out objeto) && Alcanza (p[2], false, out destino)) {
 				objeto.SendMessage ("OnMouseDown");
 				destino.SendMessage ("OnTriggerEnter2D", objeto.GetComponent<Collider2D> ());
 				objeto.SendMessage ("OnMouseUp");
 			}
 			break;
 		case "drop3":
-			if (Alcanza (p[1], out objeto) && Alcanza (p[2], out destino))
+			if (Alcanza (p[1], true, out objeto) && Alcanza (p[2], false, out destino))
 				destino.SendMessage ("OnTriggerEnter2D", objeto.GetComponent<Collider2D> ());
 			break;
 		case "send3":
@@ -72,20 +72,33 @@ public static class Program {
 		Host.Frame ();
 	}
 
-	/// <summary>A touch or contact reaches the newest active object of that name whose Collider2D is enabled.</summary>
-	static bool Alcanza (string nombre, out GameObject objeto) {
+	/// <summary>
+	/// A touch or contact reaches the newest active object of that name whose Collider2D is enabled;
+	/// what is touched or moved must also show: an enabled renderer on it or on one of its children.
+	/// </summary>
+	static bool Alcanza (string nombre, bool muestra, out GameObject objeto) {
 		objeto = Host.Objects.Reverse ().FirstOrDefault (g => g.name == nombre && g.activeInHierarchy
-			&& g.GetComponent<Collider2D> () && g.GetComponent<Collider2D> ().enabled);
+			&& g.GetComponent<Collider2D> () && g.GetComponent<Collider2D> ().enabled
+			&& (!muestra || Muestra (g) || Enumerable.Range (0, g.transform.childCount).Any (i => Muestra (g.transform.GetChild (i).gameObject))));
 		if (!objeto)
 			Console.WriteLine ("missed: no touchable " + nombre);
 		return objeto;
 	}
 
-	/// <summary>Each active object with a visible renderer: name, text, position. An empty text shows nothing.</summary>
+	static bool Muestra (GameObject objeto) {
+		return objeto.GetComponent<Renderer> () && objeto.GetComponent<Renderer> ().enabled;
+	}
+
+	/// <summary>
+	/// Each active object with a visible renderer: name, text, position, or a RectTransform's anchoredPosition.
+	/// An empty text shows nothing.
+	/// </summary>
 	static void Mira () {
-		foreach (GameObject g in Host.Objects.Where (g => g.activeInHierarchy && g.GetComponent<Renderer> () && g.GetComponent<Renderer> ().enabled)) {
+		foreach (GameObject g in Host.Objects.Where (g => g.activeInHierarchy && Muestra (g))) {
 			TextMesh texto = g.GetComponent<TextMesh> ();
-			if (!texto)
+			if (g.GetComponent<RectTransform> ())
+				Console.WriteLine (g.name + " " + g.GetComponent<RectTransform> ().anchoredPosition);
+			else if (!texto)
 				Console.WriteLine (g.name + " " + g.transform.position);
 			else if (texto.text != "")
 				Console.WriteLine (g.name + " \"" + texto.text + "\" " + g.transform.position);

@@ -25,7 +25,8 @@ public class DibujosTests {
 		Assert.Equal (4, Opciones ().Length);
 		Assert.Equal (4, Opciones ().Select (g => g.transform.position.x).Distinct ().Count ());
 		Assert.NotNull (Correcta ());
-		Assert.Contains ("[ad] interstitial shown", salida);
+		Assert.Equal (new[] { "[ad] interstitial shown", "HandleInterstitialOpened event received", "HandleInterstitialClosing event received",
+			"HandleInterstitialClosed event received" }, Lineas (salida, "").SkipWhile (l => !l.StartsWith ("[ad] interstitial")).Take (4));
 		Assert.DoesNotContain ("[sound] letra_", salida);
 		Assert.Contains ("[sound] letra_" + eventoLetraj4.letraActiva, Corre ("wait 1"));
 		salida = Corre ("tap " + Correcta ().name, "tap sigLetra");

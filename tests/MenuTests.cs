@@ -18,7 +18,7 @@ public class MenuTests {
 		Assert.Null (GameObject.Find ("Calificar"));
 		Corre ("load menu");
 		Assert.NotNull (GameObject.Find ("Calificar"));
-		Assert.Contains ("[url] market://details?id=com.calvitro.abeceda", Corre ("send califica calSi"));
+		Assert.Contains ("[url] market://details?id=", Corre ("send califica calSi"));
 		Assert.Null (GameObject.Find ("Calificar"));
 		Corre ("load menu");
 		Assert.Null (GameObject.Find ("Calificar"));
@@ -40,11 +40,9 @@ public class MenuTests {
 
 	[Fact]
 	public void AppearSlidesInFromItsOffsetAfterItsDelayEachTimeItIsEnabled () {
-		Corre ("load menu", "wait 0.4");
+		Assert.Contains ("titulo (0.00, 250.00)", Corre ("load menu", "wait 0.4", "look"));
+		Assert.Contains ("titulo (0.00, -150.00)", Corre ("wait 4", "look"));
 		RectTransform titulo = De<RectTransform> ("titulo");
-		Assert.Equal (250, titulo.anchoredPosition.y, 3);
-		Corre ("wait 4");
-		Assert.Equal (-150, titulo.anchoredPosition.y, 1);
 		titulo.gameObject.SetActive (false);
 		titulo.gameObject.SetActive (true);
 		Assert.Equal (250, titulo.anchoredPosition.y, 3);

@@ -95,6 +95,14 @@ public class PajarosTests {
 	}
 
 	[Fact]
+	public void ALetterPlacedInItsBoxIsNotReachedByALaterDropOfItsName () {
+		Corre ("load juego2", "tap comenzar");
+		EsperaNecesaria ();
+		GameObject caja = Necesaria ();
+		Corre ("drop " + Letra (caja) + " " + caja.name, "drop " + Letra (caja) + " " + Cajas ().First (c => c != caja).name);
+	}
+
+	[Fact]
 	public void AtRoundEndEachBoxSoundsAsChosenAndSiguienteComesTenSecondsLater () {
 		Corre ("load juego2", "tap comenzar", "tap abcnombre");
 		JuegaRonda ();

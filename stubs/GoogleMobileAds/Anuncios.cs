@@ -1,5 +1,6 @@
 // Stand-in for the ad service's plug-in (GoogleMobileAds.Api): no ad network is reached. LoadAd
-// serves a blank ad at once; an interstitial can be shown once. Each show prints a line.
+// serves a blank ad at once; an interstitial can be shown once, and is closed as soon as it opens.
+// Each show prints a line.
 using System;
 using UnityEngine;
 
@@ -39,6 +40,14 @@ namespace GoogleMobileAds.Api
 			if (AdLoaded != null)
 				AdLoaded(this, EventArgs.Empty);
 		}
+
+		/// <summary>The ad opens and is closed at once.</summary>
+		protected void OpenAndClose()
+		{
+			AdOpened?.Invoke(this, EventArgs.Empty);
+			AdClosing?.Invoke(this, EventArgs.Empty);
+			AdClosed?.Invoke(this, EventArgs.Empty);
+		}
 	}
 
 	public class BannerView : Ad
@@ -75,6 +84,7 @@ namespace GoogleMobileAds.Api
 				return;
 			loaded = false;
 			Debug.Log("[ad] interstitial shown");
+			OpenAndClose();
 		}
 	}
 }

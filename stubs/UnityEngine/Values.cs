@@ -29,7 +29,7 @@ namespace UnityEngine
 
 		public override string ToString()
 		{
-			return ((Vector3)this).ToString();
+			return string.Format(CultureInfo.InvariantCulture, "({0:F2}, {1:F2})", x, y);
 		}
 	}
 
