@@ -99,6 +99,7 @@ public class PajarosTests {
 		Corre ("load juego2", "tap comenzar");
 		EsperaNecesaria ();
 		GameObject caja = Necesaria ();
+		// Corre fails on an "[error]": the second drop misses or reaches a bird still showing the letter.
 		Corre ("drop " + Letra (caja) + " " + caja.name, "drop " + Letra (caja) + " " + Cajas ().First (c => c != caja).name);
 	}
 
