@@ -4,7 +4,7 @@ static partial class Escenas {
 
 	/// <summary>The dice game: 27 letter dice to drag onto their squares.</summary>
 	static void Juego1 () {
-		// "menu" is made first: the scripts skip index 0 of the "tempDados" objects.
+		// The menu and stop objects share the dice's tag "tempDados", as controlaFinJuego expects.
 		foreach (string nombre in new[] { "menu", "salir" }) {
 			GameObject boton = Objeto (nombre, nombre == "menu" ? -7 : 7, 4.5f, "tempDados");
 			boton.AddComponent<SpriteRenderer> ();

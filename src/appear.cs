@@ -27,6 +27,8 @@ public class appear : MonoBehaviour {
 	void OnEnable()
 	{
         rectTransform.anchoredPosition = startPos + distance;
+		move = false;
+		velocity = Vector3.zero;
 		StartCoroutine(iMove(delay));
 	}
 	

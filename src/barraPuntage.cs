@@ -87,8 +87,7 @@ Vector3 cu = new Vector3(-2.187631f,-1.202234f,0);
 Vector3 x = new Vector3(-0.07f,-0.345799f,0);
 Vector3 y = new Vector3(2.094294f,-1.202234f,0);
 
-		// Lower cuenta gives the first branch; if cuenta is above estrellas[2] no branch runs, and
-		// est2 keeps its previous value or stays null.
+		// Lower cuenta gives the first branch; from estrellas[1] up, the last one.
 		if(cuenta<estrellas[0])
 		{
 	   //3estrellas
@@ -103,7 +102,7 @@ Vector3 y = new Vector3(2.094294f,-1.202234f,0);
 		est1=Instantiate(panel_puntaje[1], cu, Quaternion.identity) as GameObject;
 	    est2=Instantiate(panel_puntaje[1], x, Quaternion.identity) as GameObject;
 	    est3=Instantiate(panel_puntaje[2], y, Quaternion.identity) as GameObject;
-		}else if(cuenta<=estrellas[2])
+		}else
 		{
 			//1estrella
 		    est1=Instantiate(panel_puntaje[1], cu, Quaternion.identity) as GameObject;

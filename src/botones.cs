@@ -55,8 +55,6 @@ public class botones : MonoBehaviour {
 			abc[1].GetComponent<Collider2D>().enabled=false;
 			//buscar los dados
 			letras=GameObject.FindGameObjectsWithTag("ordenAbc");
-			// Index 0 of temp is skipped in the loops that follow; the same skip appears in
-			// controller.sonidoLetras.
 			temp=GameObject.FindGameObjectsWithTag("tempDados");//recorrer la letras que estan en letras y convertirlos a minusculas
 
 			for (int i = 0; i < letras.Length; i++)//convertir esos dados a minusculas
@@ -71,7 +69,7 @@ public class botones : MonoBehaviour {
 						num.text =num.text.ToLower();
 					}
 			}
-			for (int i = 1; i < temp.Length; i++)//convertir esos dados a minusculas
+			for (int i = 0; i < temp.Length; i++)//convertir esos dados a minusculas
 			{
 				TextMesh num2 = temp[i].transform.GetChild(0).GetComponent<TextMesh>();
 				if (!num2.Equals(null))
@@ -96,7 +94,7 @@ public class botones : MonoBehaviour {
 						num.text =num.text.ToUpper();
 				}
 			}
-			for (int i = 1; i < temp.Length; i++)//convertir esos dados a mayusculas
+			for (int i = 0; i < temp.Length; i++)//convertir esos dados a mayusculas
 			{
 				TextMesh num2 = temp[i].transform.GetChild(0).GetComponent<TextMesh>();
 				if (!num2.Equals(null))

@@ -140,7 +140,7 @@ public class botonesG2 : MonoBehaviour {
 				sonLetra [1].GetComponent<Renderer> ().enabled = false;
 				sonLetra [1].GetComponent<Collider2D> ().enabled = false;
 
-				sonidoLetra = 0;
+				sonidoLetra = 1;
 				break;
 
 			case "abcsonido":
@@ -151,7 +151,7 @@ public class botonesG2 : MonoBehaviour {
 
 				sonLetra [0].GetComponent<Renderer> ().enabled = false;
 				sonLetra [0].GetComponent<Collider2D>().enabled = false;
-				sonidoLetra = 1;
+				sonidoLetra = 0;
 				break;
 		}
 	}

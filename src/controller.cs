@@ -143,7 +143,7 @@ public class controller : MonoBehaviour {
 			// below.
 			cubosVacio();
 			letras=GameObject.FindGameObjectsWithTag("tempDados");
-			StartCoroutine(sonidoLetras());
+			StartCoroutine("sonidoLetras");
 	}
 	
 	void Explota()
@@ -179,7 +179,7 @@ public class controller : MonoBehaviour {
 		int recor=0;
 	while(recor<abecedario.Count)
 		{//recorre el abecedario
-			for(int i=1;i<letras.Length;i++)
+			for(int i=0;i<letras.Length;i++)
 			{//busca las letra del abc
 				// Each letter waits 1.3 s before it animates; with 27 matches the intro runs about
 				// 35 s.

@@ -29,7 +29,7 @@ public class explode : MonoBehaviour {
         Vector3 explodePosition = transform.position;
 		Collider2D[] colliders = Physics2D.OverlapCircleAll((Vector2)transform.position, radius, 1 << LayerMask.NameToLayer("UI"));
 		//hace caer a los dados
-		for(int i = 1; i < letras.Length; i++)
+		for(int i = 0; i < letras.Length; i++)
 		{
 			letras[i].GetComponent<Rigidbody2D>().isKinematic = false;
 		}
@@ -38,10 +38,9 @@ public class explode : MonoBehaviour {
         foreach (Collider2D col in colliders)
 		{
 			if (col && col.GetComponent<Rigidbody2D>()) {
-				// The push points away from this object; the radius and power fields are not used for the
-				// force.
+				// The push points away from this object, with the force power.
 				Vector3 dir = (col.transform.position - explodePosition);
-				col.GetComponent<Rigidbody2D>().AddForce((dir.normalized *100)*100);
+				col.GetComponent<Rigidbody2D>().AddForce(dir.normalized * power);
 
 			}
 		}

@@ -30,13 +30,14 @@ public class DadosTests {
 		string salida = Corre ("load juego1", "tap comenzar", "tap saltar", "wait 2.4");
 		Assert.Contains ("[sound stops] abecedario", salida);
 		Assert.Contains ("[ad] interstitial shown", salida);
+		Assert.All (ConTag ("tempDados"), g => Assert.False (g.GetComponent<Rigidbody2D> ().isKinematic));
 		Vector3 centro = GameObject.Find ("gameControler").transform.position;
+		float fuerza = De<explode> ("gameControler").power * Time.fixedDeltaTime;
 		foreach (GameObject dado in ConTag ("tempDados").Skip (2)) {
 			Rigidbody2D cuerpo = dado.GetComponent<Rigidbody2D> ();
 			Vector3 lejos = (dado.transform.position - centro).normalized;
-			Assert.False (cuerpo.isKinematic);
-			Assert.Equal (lejos.x * 200, cuerpo.velocity.x, 2);
-			Assert.Equal (lejos.y * 200, cuerpo.velocity.y, 2);
+			Assert.Equal (lejos.x * fuerza, cuerpo.velocity.x, 2);
+			Assert.Equal (lejos.y * fuerza, cuerpo.velocity.y, 2);
 		}
 		Assert.All (ConTag ("temp"), g => Assert.False (g.GetComponent<Collider2D> ().enabled));
 		Corre ("wait 0.2");
@@ -79,12 +80,12 @@ public class DadosTests {
 		Salta ();
 		Corre ("drag A(Clone) A", "tap abcMinu");
 		Assert.Equal ("a", Texto (GameObject.Find ("A(Clone)")));
-		Assert.Equal ("b", Texto (GameObject.Find ("B(Clone)")));
+		Assert.All (ConTag ("tempDados"), g => Assert.Equal (Texto (g).ToLower (), Texto (g)));
 		Assert.True (Visible ("abcMayu"));
 		Assert.False (Visible ("abcMinu"));
 		Corre ("tap abcMayu");
 		Assert.Equal ("A", Texto (GameObject.Find ("A(Clone)")));
-		Assert.Equal ("B", Texto (GameObject.Find ("B(Clone)")));
+		Assert.All (ConTag ("tempDados"), g => Assert.Equal (Texto (g).ToUpper (), Texto (g)));
 		Assert.True (Visible ("abcMinu"));
 	}
 

@@ -108,7 +108,7 @@ public class PajarosTests {
 		Corre ("load juego2", "tap comenzar", "tap abcnombre");
 		JuegaRonda ();
 		string salida = Corre ("wait 9.9");
-		Assert.Equal (Cajas ().Select (c => "fonema_" + Letra (c)), Lineas (salida, "[sound] ").Where (l => !l.StartsWith ("pajaro")));
+		Assert.Equal (Cajas ().Select (c => "nombre_" + Letra (c)), Lineas (salida, "[sound] ").Where (l => !l.StartsWith ("pajaro")));
 		Assert.False (Visible ("siguiente"));
 		Corre ("wait 0.2");
 		Assert.True (Visible ("siguiente"));
@@ -116,7 +116,7 @@ public class PajarosTests {
 		Assert.False (Visible ("siguiente"));
 		JuegaRonda ();
 		salida = Corre ("wait 10");
-		Assert.Equal (Cajas ().Select (c => "nombre_" + Letra (c)), Lineas (salida, "[sound] ").Where (l => !l.StartsWith ("pajaro")));
+		Assert.Equal (Cajas ().Select (c => "fonema_" + Letra (c)), Lineas (salida, "[sound] ").Where (l => !l.StartsWith ("pajaro")));
 	}
 
 	static string[] Estrellas () {
@@ -125,8 +125,11 @@ public class PajarosTests {
 
 	[Fact]
 	public void FourRoundsEndInTheScorePanelsStarsAndASecondGameDoesToo () {
-		// The score count is static: it starts at zero when the game is launched.
+		// The score count is static: it starts at zero when the game is launched, and a round left
+		// unfinished still counts in the next game.
 		barraPuntage.cuenta = 0;
+		Corre ("load juego2", "tap comenzar");
+		JuegaRonda ();
 		Corre ("load juego2");
 		for (int juego = 0; juego < 2; juego++) {
 			Corre ("tap comenzar");

@@ -297,6 +297,12 @@ namespace UnityEngine
 			timer.Step();
 		}
 
+		/// <summary>Starts the script's routine of that name, private ones included.</summary>
+		public void StartCoroutine(string methodName)
+		{
+			StartCoroutine((IEnumerator)GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).Invoke(this, null));
+		}
+
 		public void StopCoroutine(string methodName)
 		{
 			Host.Cancel(this, t => t.routine != null && t.routine.GetType().Name.StartsWith("<" + methodName + ">"));
