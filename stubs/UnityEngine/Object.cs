@@ -300,7 +300,7 @@ namespace UnityEngine
 		/// <summary>Starts the script's routine of that name, private ones included.</summary>
 		public void StartCoroutine(string methodName)
 		{
-			StartCoroutine((IEnumerator)GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).Invoke(this, null));
+			StartCoroutine((IEnumerator)Method(methodName).Invoke(this, null));
 		}
 
 		public void StopCoroutine(string methodName)
@@ -318,8 +318,8 @@ namespace UnityEngine
 			Debug.Log(message);
 		}
 
-		/// <summary>Calls the named method, private ones included, if the script has it; an exception is printed, as Unity logs it.</summary>
-		internal void Send(string methodName, object value = null)
+		/// <summary>The script's method of that name, private ones included, or null.</summary>
+		MethodInfo Method(string methodName)
 		{
 			MethodInfo method;
 			if (!methods.TryGetValue((GetType(), methodName), out method))
@@ -329,6 +329,13 @@ namespace UnityEngine
 						.FirstOrDefault(m => m.Name == methodName);
 				methods[(GetType(), methodName)] = method;
 			}
+			return method;
+		}
+
+		/// <summary>Calls the named method, private ones included, if the script has it; an exception is printed, as Unity logs it.</summary>
+		internal void Send(string methodName, object value = null)
+		{
+			MethodInfo method = Method(methodName);
 			if (method == null)
 				return;
 			try
