@@ -47,8 +47,8 @@ public class barraPuntage : MonoBehaviour {
 	{//sube barra puntaje cuando es correcto
 		// Each step adds barraTotal / cant; with 27 items that is about 0.089, so 27 steps reach
 		// 2.41. cant must be set through setBarra first, or the division is by zero.
-		float farctor=barraTotal/cant;
-		salud=salud+farctor;
+		float factor=barraTotal/cant;
+		salud=salud+factor;
 		barraP.transform.localScale = new Vector3(barraScala.x+salud, 4.27f, 1.02f);
 		puntajeA=barraP.transform.localScale;//guarda estado actual de la barra
 		// cuenta is static, so it is shared by every instance and persists across scene reloads;
@@ -57,8 +57,8 @@ public class barraPuntage : MonoBehaviour {
 	}
 	public void restaPuntaje()
 	{//baja barra puntaje cuando es falso
-		float farctor=barraTotal/cant;
-		salud=salud-farctor;
+		float factor=barraTotal/cant;
+		salud=salud-factor;
 		barraP.transform.localScale = new Vector3(barraScala.x+salud, 4.27f, 1.02f);
 		puntajeA=barraP.transform.localScale;//guarda estado actual de la barra
 		cuenta--;
@@ -83,31 +83,31 @@ public class barraPuntage : MonoBehaviour {
 	{//mostrar el panel
 		panel_puntaje[0].GetComponent<Renderer>().enabled=true;
 		
-Vector3 cu = new Vector3(-2.187631f,-1.202234f,0);
-Vector3 x = new Vector3(-0.07f,-0.345799f,0);
-Vector3 y = new Vector3(2.094294f,-1.202234f,0);
+Vector3 posEst1 = new Vector3(-2.187631f,-1.202234f,0);
+Vector3 posEst2 = new Vector3(-0.07f,-0.345799f,0);
+Vector3 posEst3 = new Vector3(2.094294f,-1.202234f,0);
 
 		// Lower cuenta gives the first branch; from estrellas[1] up, the last one.
 		if(cuenta<estrellas[0])
 		{
 	   //3estrellas
-	   est1=Instantiate(panel_puntaje[1], cu, Quaternion.identity) as GameObject;
-	   est2=Instantiate(panel_puntaje[2], x, Quaternion.identity) as GameObject;
-	   est3=Instantiate(panel_puntaje[2], y, Quaternion.identity) as GameObject;
+	   est1=Instantiate(panel_puntaje[1], posEst1, Quaternion.identity) as GameObject;
+	   est2=Instantiate(panel_puntaje[2], posEst2, Quaternion.identity) as GameObject;
+	   est3=Instantiate(panel_puntaje[2], posEst3, Quaternion.identity) as GameObject;
 			
 			
 		}else if(cuenta<estrellas[1])
 		{
 			//2estrellas
-		est1=Instantiate(panel_puntaje[1], cu, Quaternion.identity) as GameObject;
-	    est2=Instantiate(panel_puntaje[1], x, Quaternion.identity) as GameObject;
-	    est3=Instantiate(panel_puntaje[2], y, Quaternion.identity) as GameObject;
+		est1=Instantiate(panel_puntaje[1], posEst1, Quaternion.identity) as GameObject;
+	    est2=Instantiate(panel_puntaje[1], posEst2, Quaternion.identity) as GameObject;
+	    est3=Instantiate(panel_puntaje[2], posEst3, Quaternion.identity) as GameObject;
 		}else
 		{
 			//1estrella
-		    est1=Instantiate(panel_puntaje[1], cu, Quaternion.identity) as GameObject;
-	        est2=Instantiate(panel_puntaje[1], x, Quaternion.identity) as GameObject;
-	        est3=Instantiate(panel_puntaje[1], y, Quaternion.identity) as GameObject;
+		    est1=Instantiate(panel_puntaje[1], posEst1, Quaternion.identity) as GameObject;
+	        est2=Instantiate(panel_puntaje[1], posEst2, Quaternion.identity) as GameObject;
+	        est3=Instantiate(panel_puntaje[1], posEst3, Quaternion.identity) as GameObject;
 
 		}
 		

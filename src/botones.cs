@@ -64,16 +64,16 @@ public class botones : MonoBehaviour {
 				// as null here.
 				if(!letras[i].Equals(null))//si no es nulo
 				{
-					TextMesh num = letras[i].transform.GetChild(0).GetComponent<TextMesh>();
-					if (!num.Equals(null))
-						num.text =num.text.ToLower();
+					TextMesh cambia = letras[i].transform.GetChild(0).GetComponent<TextMesh>();
+					if (!cambia.Equals(null))
+						cambia.text =cambia.text.ToLower();
 					}
 			}
 			for (int i = 0; i < temp.Length; i++)//convertir esos dados a minusculas
 			{
-				TextMesh num2 = temp[i].transform.GetChild(0).GetComponent<TextMesh>();
-				if (!num2.Equals(null))
-				num2.text =num2.text.ToLower();
+				TextMesh cambia = temp[i].transform.GetChild(0).GetComponent<TextMesh>();
+				if (!cambia.Equals(null))
+				cambia.text =cambia.text.ToLower();
 			}
 			break;
             case "abcMayu":
@@ -89,16 +89,16 @@ public class botones : MonoBehaviour {
 			{
 				if(!letras[i].Equals(null))
 				{
-					TextMesh num = letras[i].transform.GetChild(0).GetComponent<TextMesh>();
-					if (!num.Equals(null))
-						num.text =num.text.ToUpper();
+					TextMesh cambia = letras[i].transform.GetChild(0).GetComponent<TextMesh>();
+					if (!cambia.Equals(null))
+						cambia.text =cambia.text.ToUpper();
 				}
 			}
 			for (int i = 0; i < temp.Length; i++)//convertir esos dados a mayusculas
 			{
-				TextMesh num2 = temp[i].transform.GetChild(0).GetComponent<TextMesh>();
-				if (!num2.Equals(null))
-					num2.text =num2.text.ToUpper();
+				TextMesh cambia = temp[i].transform.GetChild(0).GetComponent<TextMesh>();
+				if (!cambia.Equals(null))
+					cambia.text =cambia.text.ToUpper();
 			}
 			break;
             case "comenzar":

@@ -13,9 +13,9 @@ public class califica : MonoBehaviour {
 	
 	// Use this for initialization
 	void Awake () {
-		int salir=PlayerPrefs.GetInt("cantidad");//inicializa la cantidad 
+		int cantidad=PlayerPrefs.GetInt("cantidad");//inicializa la cantidad 
 
-							if(salir>6)
+							if(cantidad>6)
 							{
 								if(!PlayerPrefs.GetString("calificar").Equals("NO")){
 		                        calificar.SetActive(true);//habilita la calificacion
@@ -29,8 +29,8 @@ public class califica : MonoBehaviour {
 								// The launch counter stops growing once it passes 6; calNo resets
 								// it to 0, so the prompt can return after about seven more
 								// launches.
-								salir++;
-	                            PlayerPrefs.SetInt("cantidad",(salir));//agrega la cantidad a la variable
+								cantidad++;
+	                            PlayerPrefs.SetInt("cantidad",(cantidad));//agrega la cantidad a la variable
 							}
 	}
 	

@@ -22,27 +22,26 @@ public class contacto : MonoBehaviour {
     {
 		// Expects the letter as the first child of both the entering collider and this box;
 		// without it, GetChild(0) throws.
-		Transform nom = coll.transform.GetChild (0);
-		TextMesh nom1 = nom.GetComponent<TextMesh> ();
+		Transform letraPajaro = coll.transform.GetChild (0);
 
-		Transform nom2 = transform.GetChild (0);
-		TextMesh nom3 = nom2.GetComponent<TextMesh> ();
+		Transform letraCaja = transform.GetChild (0);
+		TextMesh textoCaja = letraCaja.GetComponent<TextMesh> ();
 
 		// A match compares GameObject names, not shown text, because empty boxes have no text
 		// until they are filled.
-		if (coll.name.Equals (nom2.name)) {
+		if (coll.name.Equals (letraCaja.name)) {
 			AudioSource.PlayClipAtPoint (sonidos [0], new Vector3 (0, 0, 0));
 			puntaje2.subePuntaje ();
 			puntaje2.subePuntaje (true);
 			if (!botonesG2.mayus) {
-				nom3.text = nom2.name.ToLower ();
+				textoCaja.text = letraCaja.name.ToLower ();
 			} else {
-				nom3.text = nom2.name.ToUpper ();
+				textoCaja.text = letraCaja.name.ToUpper ();
 			}
 			// Removes the letter from the letters still needed, so birds stop bringing it and
 			// check can end the round.
-			contro.sacoDelArreglo (nom2.name);
-			Destroy (nom.gameObject);
+			contro.sacoDelArreglo (letraCaja.name);
+			Destroy (letraPajaro.gameObject);
 		} else {
 			AudioSource.PlayClipAtPoint (sonidos [1], new Vector3 (0, 0, 0));
 			// Guards against the score going below zero.

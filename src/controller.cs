@@ -114,9 +114,9 @@ public class controller : MonoBehaviour {
 		botonsaltar.SetActive(true);//activa el boton saltar
 			for(int i=0;i<abece.Length;i++)
 			{//desactiva las letras rojas del abecedario
-				Transform children=abece[i].transform.GetChild(0);
-				TextMesh cz=children.GetComponent<TextMesh>();
-				cz.GetComponent<Renderer>().enabled=false;
+				Transform hijo=abece[i].transform.GetChild(0);
+				TextMesh texto=hijo.GetComponent<TextMesh>();
+				texto.GetComponent<Renderer>().enabled=false;
 				abece[i].GetComponent<Renderer>().enabled=false;
 				abece[i].GetComponent<Collider2D>().enabled=false;
 				
@@ -129,14 +129,14 @@ public class controller : MonoBehaviour {
 			{
 				Vector3 pos=new Vector3(letras[i].transform.position.x,letras[i].transform.position.y,0);
 				letras[i].GetComponent<Renderer>().GetComponent<Collider2D>().enabled=false;
-				Transform or=Instantiate(letras[i].transform,pos,Quaternion.identity) as Transform;
-				or.gameObject.tag="tempDados";
-				or.gameObject.GetComponent<Collider2D>().enabled=true;
-				or.GetComponent<Collider2D>().isTrigger=false; // no es sensor
-				Transform children=or.transform.GetChild(0);
-				TextMesh cz=children.GetComponent<TextMesh>();
-				cz.GetComponent<Renderer>().enabled=true;//verdadero los dados principales
-				or.GetComponent<Renderer>().enabled=true;
+				Transform copia=Instantiate(letras[i].transform,pos,Quaternion.identity) as Transform;
+				copia.gameObject.tag="tempDados";
+				copia.gameObject.GetComponent<Collider2D>().enabled=true;
+				copia.GetComponent<Collider2D>().isTrigger=false; // no es sensor
+				Transform hijo=copia.transform.GetChild(0);
+				TextMesh texto=hijo.GetComponent<TextMesh>();
+				texto.GetComponent<Renderer>().enabled=true;//verdadero los dados principales
+				copia.GetComponent<Renderer>().enabled=true;
 
 			}
 			// cubosVacio reads letras, so it must run before letras is reassigned to "tempDados"
