@@ -46,7 +46,7 @@ public class botonesG2 : MonoBehaviour {
 	{
 		// The action depends on this object's name, so each button in the scene must keep one of
 		// these exact names.
-		switch (gameObject.name.ToString ()) {
+		switch (gameObject.name) {
 		case "abcMinu":
 			AudioSource.PlayClipAtPoint (click, posSonido);
 			letras = GameObject.FindGameObjectsWithTag ("letras");
@@ -113,7 +113,7 @@ public class botonesG2 : MonoBehaviour {
         // Starts a new game with three rounds; controllerG2.comenzar loads the first round without
         // reducing intentos.
         case "comenzar":
-                AudioSource.PlayClipAtPoint(intro, new Vector3(0, 0, 0));
+                AudioSource.PlayClipAtPoint(intro, posSonido);
                 GetComponent<Renderer> ().enabled = false;
 			    GetComponent<Collider2D> ().enabled = false;
                 controllerG2.intentos = 3;

@@ -349,9 +349,9 @@ public class controllerG2 : MonoBehaviour {
             caja[num].GetComponent<Animation>().Play();
 
 			if (botonesG2.sonidoLetra == 1) {
-				obtSonidoLetra (caja [num].transform.GetChild (0).name.ToString ());
+				obtSonidoLetra (caja [num].transform.GetChild (0).name);
 			} else {
-				obtSonidoLetraFon (caja [num].transform.GetChild (0).name.ToString ());
+				obtSonidoLetraFon (caja [num].transform.GetChild (0).name);
 			}
 
             num++;

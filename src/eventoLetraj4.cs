@@ -77,7 +77,7 @@ public class eventoLetraj4 : MonoBehaviour {
 			TextMesh letra = elementos[0].GetComponent<TextMesh>();
 			// The letter button's own name becomes the active letter, so it must match an entry in
 			// the alphabet list.
-			letra.text = check_mayus(gameObject.name.ToUpper().ToString());
+			letra.text = check_mayus(gameObject.name.ToUpper());
 			letraActiva = letra.text;
   			elementos[0].GetComponent<Animation>().Play();
 						

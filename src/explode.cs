@@ -27,7 +27,7 @@ public class explode : MonoBehaviour {
 
         //Search in the surrounding area to get all pieces that have a Rigidbody
         Vector3 explodePosition = transform.position;
-		Collider2D[] colliders = Physics2D.OverlapCircleAll((Vector2)transform.position, radius, 1 << LayerMask.NameToLayer("UI"));
+		Collider2D[] colliders = Physics2D.OverlapCircleAll(transform.position, radius, 1 << LayerMask.NameToLayer("UI"));
 		//hace caer a los dados
 		for(int i = 0; i < letras.Length; i++)
 		{
