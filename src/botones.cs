@@ -14,9 +14,6 @@ public class botones : MonoBehaviour {
 	GameObject[] sonLetra;
 	public AudioClip click;
 	private Vector3 posSonido = new Vector3(0,0,0);
-	/// <summary>
-	/// The field aj is declared here.
-	/// </summary>
 	private static Dictionary<string,int> aj;
 	public static int sonidoLetra=0;
 
